@@ -1,0 +1,24 @@
+using FluentMigrator;
+
+namespace MigrationRunner.Migrations
+{
+    /// <summary>
+    /// Migration number 108 sets the run order. This step only records version 1.67.16 and names
+    /// the upgrade scripts for it.
+    /// </summary>
+    [Migration(108)]
+    public class Migration3_1_67_16 : Sige3Migration
+    {
+        public override void Up()
+        {
+            UpVersion("1.67", "16");
+        }
+
+        public override void Down()
+        {
+            DeleteVersion("1.67", "16");
+        }
+        public override string ScriptSimples { get { return "From 1.67.15 to 1.67.16.sql"; } }
+        public override string ScriptMulti { get { return "ScriptMultiEntidade 1.67.15 to 1.67.16.sql"; } }
+    }
+}

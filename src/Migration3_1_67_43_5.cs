@@ -1,0 +1,70 @@
+using FluentMigrator;
+using System;
+using MigrationRunner.P3;
+using System.Net.NetworkInformation;
+using NLog;
+
+namespace MigrationRunner.Migrations
+{
+	/// <summary>
+	/// Corre o Script 1.67.43.sql
+	/// 
+	/// Alterações:
+    ///     Adiciona a coluna "ZKTecoSN" à tabela "bioTerminal"
+    ///     Adiciona a coluna "ZKTecoID" às tabelas "bioTerminal", "tblEstablecimento", "tblAcessoLocal", "tblAcessoPonto", "tblCustomUtilizador"	
+    ///     Remove a coluna "ZKTecoID" da tabelA "tblUtilizadorGrupo"
+	///		
+	/// Branch: Main
+	//  Data: 2017-12-21
+	/// Version iSE: 1.67
+	/// Revisão: 43
+	/// </summary>
+	[Migration(164)]
+    public class Migration3_1_67_43_5 : Sige3Migration
+	{
+		/// <summary>
+		/// Repeats the full ZKTeco column set; every step is guarded, so it only adds what is still
+		/// missing.
+		/// </summary>
+		public override void Up()
+        {
+            if (!Schema.Table("bioTerminal").Column("ZKTecoSN").Exists())
+                Create.Column("ZKTecoSN").OnTable("bioTerminal").AsString(13).Nullable();
+
+            if (!Schema.Table("bioTerminal").Column("ZKTecoID").Exists())
+                Create.Column("ZKTecoID").OnTable("bioTerminal").AsInt64().Nullable();
+
+            if (!Schema.Table("tblEstablecimento").Column("ZKTecoID").Exists())
+                Create.Column("ZKTecoID").OnTable("tblEstablecimento").AsInt64().Nullable();
+
+            if (!Schema.Table("tblAcessoLocal").Column("ZKTecoID").Exists())
+                Create.Column("ZKTecoID").OnTable("tblAcessoLocal").AsInt64().Nullable();
+
+            if (!Schema.Table("tblAcessoPonto").Column("ZKTecoID").Exists())
+                Create.Column("ZKTecoID").OnTable("tblAcessoPonto").AsInt64().Nullable();
+
+            if (!Schema.Table("tblCustomUtilizador").Column("ZKTecoID").Exists())
+                Create.Column("ZKTecoID").OnTable("tblCustomUtilizador").AsInt64().Nullable();
+
+            if (Schema.Table("tblUtilizadorGrupo").Column("ZKTecoID").Exists())
+                Delete.Column("ZKTecoID").FromTable("tblUtilizadorGrupo");
+
+            UpVersion("1.67", "43");			
+		}
+
+		public override void Down()
+		{
+			DeleteVersion("1.67", "43");
+		}
+
+		public override string ScriptSimples
+		{
+			get { return ""; }
+		}
+
+		public override string ScriptMulti
+		{
+			get { return ""; }
+		}		
+	}
+}

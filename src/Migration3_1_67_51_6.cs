@@ -1,0 +1,43 @@
+using FluentMigrator;
+using MigrationRunner;
+using MigrationRunner.Helpers;
+using MigrationRunner.Helpers.Extensions;
+using System.Data;
+
+namespace MigrationRunner.Migrations
+{
+	[Migration(209)]
+	public class Migration3_1_67_51_6 : Sige3Migration
+	{
+		public override void Up()
+		{
+			// The foreign key must be dropped before its column, since the database refuses to
+			// drop a column that a constraint still references.
+			if (Schema.Table("tblApoioFamilaPresenca").Constraint("FK_tblApoioFamilaPresenca_refAnoLectico_tblAnoLectivo_ID").Exists())
+			{
+				Delete.ForeignKey("FK_tblApoioFamilaPresenca_refAnoLectico_tblAnoLectivo_ID").OnTable("tblApoioFamilaPresenca");
+			}
+
+			// Runs only where the misspelled column still exists, so databases already repaired
+			// are left alone; existing values in it are discarded, not copied.
+			if (Schema.Table("tblApoioFamilaPresenca").Column("refAnoLectico").Exists())
+			{
+				Delete.Column("refAnoLectico").FromTable("tblApoioFamilaPresenca");
+
+				// Created without Nullable, unlike the other references added here.
+				Create.Column("refAnoLectivo").OnTable("tblApoioFamilaPresenca")
+					.AsInt64().ForeignKey("tblAnoLectivo", "ID");
+			}
+
+			// Same version pair as the migrations before it, so each step in a release records the
+			// same target version.
+			UpVersion("1.67", "51");
+		}
+		public override void Down()
+		{
+			DeleteVersion("1.67", "51");
+		}
+		public override string ScriptSimples { get { return @""; } }
+		public override string ScriptMulti { get { return @""; } }
+	}
+}

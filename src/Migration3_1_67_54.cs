@@ -1,0 +1,30 @@
+using System;
+using MigrationRunner.Extensions;
+using FluentMigrator;
+
+namespace MigrationRunner.Migrations
+{
+	[Migration(265)]
+	public class Migration3_1_67_54 : Sige3Migration
+	{
+		/// <summary>
+		/// Marker migration for version 1.67.54 that only records the version and names its
+		/// scripts.
+		/// </summary>
+		public override void Up()
+		{
+
+			UpVersion("1.67", "54");
+		}
+
+		public override void Down()
+		{
+			DeleteVersion("1.67", "54");
+		}
+
+		public override String ScriptSimples { get { return "From 1.67.53 to 1.67.54.sql"; } }
+
+		public override String ScriptMulti { get { return "ScriptMultiEntidade 1.67.53 to 1.67.54.sql"; } }
+
+	}
+}

@@ -1,0 +1,36 @@
+using FluentMigrator;
+
+
+namespace MigrationRunner.Migrations
+{
+    /// <summary>
+    /// Version marker only; the change lives in the selected script file.
+    /// </summary>
+    [Migration(97)]
+    public class Migration3_1_67_6 : Sige3Migration
+    {
+        public override void Up()
+        {
+            UpVersion("1.67", "6");
+        }
+
+        public override void Down()
+        {
+            DeleteVersion("1.67", "6");
+        }
+
+        public override string ScriptSimples
+        {
+            // Moves from 1.67.5 to 1.67.6 for single-site installs.
+            get { return "From 1.67.5 to 1.67.6.sql"; }
+        }
+
+        public override string ScriptMulti
+        {
+            get 
+            {
+                return "ScriptMultiEntidade 1.67.5 to 1.67.6.sql";
+            }
+        }
+    }
+}
