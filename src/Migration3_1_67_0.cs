@@ -1,4 +1,3 @@
-using MigrationRunner.Enums;
 using FluentMigrator;
 using System;
 

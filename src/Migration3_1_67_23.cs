@@ -1,6 +1,5 @@
 using System;
 using FluentMigrator;
-using Sige3Pocos;
 
 namespace MigrationRunner.Migrations
 {

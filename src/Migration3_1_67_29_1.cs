@@ -1,6 +1,5 @@
 using System.Linq;
 using FluentMigrator;
-using Sige3Pocos;
 
 namespace MigrationRunner.Migrations
 {

@@ -1,5 +1,4 @@
 using FluentMigrator;
-using MigrationRunner.SupportMethods;
 
 namespace MigrationRunner.Migrations
 {

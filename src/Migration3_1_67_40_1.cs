@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 
 using FluentMigrator;
-using MigrationRunner.SupportMethods;
 
 namespace MigrationRunner.Migrations
 {

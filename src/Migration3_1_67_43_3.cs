@@ -1,7 +1,6 @@
 using FluentMigrator;
 using System;
 using System.Linq;
-using MigrationRunner.P3;
 using System.Net.NetworkInformation;
 using NLog;
 

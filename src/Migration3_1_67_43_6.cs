@@ -1,6 +1,5 @@
 using FluentMigrator;
 using System;
-using MigrationRunner.P3;
 using System.Net.NetworkInformation;
 using NLog;
 

@@ -1,6 +1,5 @@
 using System;
 using FluentMigrator;
-using SIGE3.Framework;
 
 namespace MigrationRunner.Migrations
 {

@@ -1,5 +1,4 @@
 using FluentMigrator;
-using SIGE3.Framework;
 
 namespace MigrationRunner.Migrations
 {

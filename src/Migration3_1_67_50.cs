@@ -1,7 +1,5 @@
 using FluentMigrator;
 using MigrationRunner;
-using MigrationRunner.Helpers;
-using MigrationRunner.Helpers.Extensions;
 
 namespace MigrationRunner.Migrations
 {

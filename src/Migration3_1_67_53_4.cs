@@ -1,5 +1,4 @@
 using FluentMigrator;
-using Sige3.Core;
 
 namespace MigrationRunner.Migrations
 {

@@ -1,6 +1,3 @@
-using Feature.Config;
-using Migrations.Lib.Report.ModelClasses;
-using Migrations.Lib.Report;
 
 namespace MigrationRunner.Migrations
 {

@@ -40,7 +40,7 @@ namespace MigrationRunner
             {
                 using (HttpClient client = new HttpClient())
                 {
-                    client.BaseAddress = new Uri("https://updates.example/");
+                    client.BaseAddress = new Uri(Environment.GetEnvironmentVariable("MIGRATIONRUNNER_LOG_ADDRESS") ?? "https://updates.example/");
 
                     // A five-second limit keeps an unreachable log service from stalling the
                     // migration for long.
