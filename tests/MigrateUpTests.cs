@@ -1,0 +1,78 @@
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+using FluentMigrator;
+
+using Xunit;
+
+namespace MigrationRunner.Tests
+{
+    public class MigrateUpTests
+    {
+        public static (long Version, string Name)[] Migrations()
+        {
+            return typeof(Program).Assembly.GetTypes()
+                .Select(t => (Type: t, Attribute: (MigrationAttribute)Attribute.GetCustomAttribute(t, typeof(MigrationAttribute))))
+                .Where(m => m.Attribute != null)
+                .Select(m => (m.Attribute.Version, m.Type.Name))
+                .OrderBy(m => m.Version).ToArray();
+        }
+
+        [Fact]
+        public void EmptyInstallationGetsTheSchemaTheScriptsAndEveryVersion()
+        {
+            using (StandIn standIn = new StandIn("empty-installation.json"))
+            {
+                Assert.Equal(0, standIn.Run());
+                string[] log = standIn.Log;
+
+                Assert.Contains("Escola\tCREATE TABLE [dbo].[VersionInfo] ([Version] BIGINT NOT NULL)", log);
+                Assert.Contains("Escola\tCREATE TABLE [dbo].[tblModulos] ([ID] BIGINT NOT NULL IDENTITY(1,1), [deleted] INT, [UPD] DATETIME, [USR] BIGINT, [PC] BIGINT, [Ativo] BIT, [Modulo] INT NOT NULL, CONSTRAINT [PK_tblModulos] PRIMARY KEY ([ID]))", log);
+                Assert.Contains(log, l => l.StartsWith("Escola\tCREATE TABLE [dbo].[tblTmp] (") && l.Contains("[Valor] NVARCHAR(MAX)"));
+                Assert.Contains("Escola\tINSERT INTO tblStoredProcedureScripts(deleted,Script,Corrido,DateInsercao) values(0,'From 1.62.3 to 1.62.4.sql',cast(0 as bit),getdate())", log);
+                Assert.Contains(log, l => l.Contains("DECLARE @ID_0 bigint") && l.Contains("where Name = 'Gestor financeiro'")
+                    && l.Contains("SecurityKey = 'RelatorioMovimentoProdutosPosto'"));
+
+                var inserted = log.Select(l => Regex.Match(l, @"INSERT INTO \[dbo\]\.\[VersionInfo\] .* VALUES \((\d+), GETUTCDATE\(\), N'(\w+)'\)"))
+                    .Where(m => m.Success).Select(m => (long.Parse(m.Groups[1].Value), m.Groups[2].Value));
+                Assert.Equal(Migrations(), inserted);
+            }
+        }
+
+        [Fact]
+        public void FamilyWideSupportEntryIsSplitPerProductInOneTransaction()
+        {
+            using (StandIn standIn = new StandIn("artigo-apoio.json"))
+            {
+                Assert.Equal(0, standIn.Run());
+                string[] log = standIn.Log;
+
+                int first = Array.FindIndex(log, l => l.Contains("tblUtilizadorArtigoApoio_Insert"));
+                Assert.Equal("Escola\tbegin", log[first - 1]);
+                string[] transaction = log.Skip(first).Take(5).ToArray();
+                Assert.StartsWith("Escola\ttblUtilizadorArtigoApoio_Insert @deleted=0, @Descricao='Prolongamento'", transaction[0]);
+                Assert.Contains("@refFamilia=NULL, @refProduto=21, @refUtilizador=7", transaction[0]);
+                Assert.Equal("Escola\tdelete tblUtilizadorArtigoApoio where UtilizadorArtigoApoioID = @UtilizadorArtigoApoioID @UtilizadorArtigoApoioID=41", transaction[1]);
+                Assert.Contains("@refProduto=22", transaction[2]);
+                Assert.Equal(transaction[1], transaction[3]);
+                Assert.Equal("Escola\tcommit", transaction[4]);
+            }
+        }
+
+        [Fact]
+        public void NothingIsMigratedWhenVersionInfoHoldsEveryVersion()
+        {
+            string versions = string.Join(", ", Migrations().Select(m => $"[{m.Version}, null, \"{m.Name}\"]"));
+            string rules = @"[
+                { ""match"": ""TABLE_NAME = 'VersionInfo'"", ""columns"": [""x""], ""rows"": [[1]] },
+                { ""match"": ""FROM [dbo].[VersionInfo]"", ""columns"": [""Version"", ""AppliedOn"", ""Description""], ""rows"": [" + versions + @"] }
+            ]";
+            using (StandIn standIn = new StandIn(rulesJson: rules))
+            {
+                Assert.Equal(0, standIn.Run());
+                Assert.DoesNotContain(standIn.Log, l => l.Contains("\tbegin") || l.Contains("INSERT") || l.Contains("CREATE") || l.Contains("ALTER"));
+            }
+        }
+    }
+}
