@@ -15,13 +15,13 @@ namespace MigrationRunner.Tests
         private readonly StandInServer server;
         private readonly string logFile = Path.GetTempFileName();
 
-        public StandIn(string rulesFile = null, string rulesJson = null)
+        public StandIn(string rulesFile = null, string rulesJson = null, string logAddress = "http://127.0.0.1:1/")
         {
             if (rulesJson != null)
                 File.WriteAllText(rulesFile = Path.GetTempFileName(), rulesJson);
             server = new StandInServer(Path.Combine(AppContext.BaseDirectory, "data", rulesFile), logFile);
             Port = server.Start(0);
-            Environment.SetEnvironmentVariable("MIGRATIONRUNNER_LOG_ADDRESS", "http://127.0.0.1:1/");
+            Environment.SetEnvironmentVariable("MIGRATIONRUNNER_LOG_ADDRESS", logAddress);
         }
 
         public int Port { get; }
