@@ -34,12 +34,9 @@ namespace MigrationRunner.Migrations
             ");
         }
 
-        /// <summary>
-        /// Down records the version again instead of deleting it.
-        /// </summary>
         public override void Down()
         {
-            UpVersion("1.67", "18");
+            DeleteVersion("1.67", "18");
         }
         public override string ScriptSimples
         {

@@ -34,10 +34,13 @@ namespace MigrationRunner.Migrations
         }
 
         /// <summary>
-        /// Has no body, so Up writes no corVersao row.
+        /// Records the version in corVersao, dated by the server, the row DeleteVersion removes.
         /// </summary>
         public void UpVersion(string versao, string revisao)
         {
+            // Web runs leave corVersao untouched on Up too.
+            if (!Program.Web)
+                Insert.IntoTable("corVersao").Row(new { versao = versao, revisao = revisao, deleted = 0, data = SystemMethods.CurrentDateTime });
         }
 
         public void DeleteVersion(string versao, string revisao)

@@ -73,6 +73,7 @@ namespace MigrationRunner
                 while (reader.Read())
                 {
                     SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
+                    builder.Encrypt = false;
                     builder.DataSource = reader.IsDBNull(0) ? "" : reader.GetString(0);
                     builder.InitialCatalog = reader.IsDBNull(1) ? "" : reader.GetString(1);
                     builder.UserID = reader.IsDBNull(2) ? "" : reader.GetString(2);
@@ -245,11 +246,11 @@ namespace MigrationRunner
         }
 
         /// <summary>
-        /// Ascending order by date returns the oldest version row, not the newest.
+        /// Newest first by date, so the installation's current version is returned.
         /// </summary>
         public static string VersaoInstalacao(string connectionString)
         {
-            string sql = $@"select top 1 Versao+'.'+ Revisao from corVersao where deleted=0 order by data asc";
+            string sql = $@"select top 1 Versao+'.'+ Revisao from corVersao where deleted=0 order by data desc";
 
             using (DatabaseHelper dh = new DatabaseHelper(connectionString))
             {
