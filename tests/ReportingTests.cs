@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 
 using LogServiceStandIn;
 
@@ -13,15 +11,6 @@ namespace MigrationRunner.Tests
     public class ReportingTests
     {
         private static readonly string NLogFile = Path.Combine(AppContext.BaseDirectory, "logs", "MigrationRunner.log");
-
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         /// <summary>
         /// What NLog wrote from the given length of its file on.
@@ -40,7 +29,7 @@ namespace MigrationRunner.Tests
         private static string[] RunWithLogService(string rulesFile, int expectedExit)
         {
             string received = Path.GetTempFileName();
-            int port = FreePort();
+            int port = StandIn.FreePort();
             using (new LogService(port, received))
             using (StandIn standIn = new StandIn(rulesFile, logAddress: $"http://127.0.0.1:{port}/"))
                 Assert.Equal(expectedExit, standIn.Run());
@@ -72,7 +61,7 @@ namespace MigrationRunner.Tests
         public void RunCompletesWhenTheLogServiceIsDownAndLogsTheFailureLocally()
         {
             long start = new FileInfo(NLogFile).Exists ? new FileInfo(NLogFile).Length : 0;
-            using (StandIn standIn = new StandIn("empty-installation.json", logAddress: $"http://127.0.0.1:{FreePort()}/"))
+            using (StandIn standIn = new StandIn("empty-installation.json", logAddress: $"http://127.0.0.1:{StandIn.FreePort()}/"))
                 Assert.Equal(0, standIn.Run());
 
             Assert.Contains("ERROR MigrationRunner.LogAnnouncer", NLogFrom(start));

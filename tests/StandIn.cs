@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 
 using SqlServerStandIn;
 
@@ -15,16 +17,25 @@ namespace MigrationRunner.Tests
         private readonly StandInServer server;
         private readonly string logFile = Path.GetTempFileName();
 
-        public StandIn(string rulesFile = null, string rulesJson = null, string logAddress = "http://127.0.0.1:1/")
+        public StandIn(string rulesFile = null, string rulesJson = null, string logAddress = "http://127.0.0.1:1/", int port = 0)
         {
             if (rulesJson != null)
                 File.WriteAllText(rulesFile = Path.GetTempFileName(), rulesJson);
             server = new StandInServer(Path.Combine(AppContext.BaseDirectory, "data", rulesFile), logFile);
-            Port = server.Start(0);
+            Port = server.Start(port);
             Environment.SetEnvironmentVariable("MIGRATIONRUNNER_LOG_ADDRESS", logAddress);
         }
 
         public int Port { get; }
+
+        public static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         public string ConnectionString
         {
