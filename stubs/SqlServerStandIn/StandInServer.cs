@@ -103,13 +103,13 @@ namespace SqlServerStandIn
                                 WriteLoginAck(w, database);
                                 break;
                             case 0x01: // SQL batch
-                                Answer(w, database, Encoding.Unicode.GetString(message, HeadersLength(message), message.Length - HeadersLength(message)));
+                                Answer(w, database, Encoding.Unicode.GetString(Request(message)));
                                 break;
                             case 0x03: // RPC
-                                Answer(w, database, ReadRpc(new BinaryReader(new MemoryStream(message, HeadersLength(message), message.Length - HeadersLength(message)), Encoding.Unicode)));
+                                Answer(w, database, ReadRpc(new BinaryReader(new MemoryStream(Request(message)), Encoding.Unicode)));
                                 break;
                             case 0x0E: // transaction manager request
-                                Transaction(w, database, BitConverter.ToUInt16(message, HeadersLength(message)));
+                                Transaction(w, database, BitConverter.ToUInt16(Request(message), 0));
                                 break;
                             case 0x06: // attention
                                 WriteDone(w, 0x20, 0, 0);
@@ -176,11 +176,11 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// Every request starts with ALL_HEADERS, whose first DWORD is its own length.
+        /// The request after its ALL_HEADERS block, whose first DWORD is the block's own length.
         /// </summary>
-        private static int HeadersLength(byte[] message)
+        private static byte[] Request(byte[] message)
         {
-            return BitConverter.ToInt32(message, 0);
+            return message.AsSpan(BitConverter.ToInt32(message, 0)).ToArray();
         }
 
         private static void WritePreLogin(BinaryWriter w)
