@@ -12,6 +12,11 @@ namespace MigrationRunner.Tests
     {
         private static readonly string NLogFile = Path.Combine(AppContext.BaseDirectory, "logs", "MigrationRunner.log");
 
+        private static long NLogLength()
+        {
+            return File.Exists(NLogFile) ? new FileInfo(NLogFile).Length : 0;
+        }
+
         /// <summary>
         /// What NLog wrote from the given length of its file on.
         /// </summary>
@@ -39,7 +44,7 @@ namespace MigrationRunner.Tests
         [Fact]
         public void HeadingsReachTheLogServiceAndNLog()
         {
-            long start = new FileInfo(NLogFile).Exists ? new FileInfo(NLogFile).Length : 0;
+            long start = NLogLength();
             string[] entries = RunWithLogService("empty-installation.json", 0);
 
             Assert.Contains($"2\tescola-1\t{Environment.MachineName}\t11: Migration3_1_62_12 migrating", entries);
@@ -60,12 +65,13 @@ namespace MigrationRunner.Tests
         [Fact]
         public void RunCompletesWhenTheLogServiceIsDownAndLogsTheFailureLocally()
         {
-            long start = new FileInfo(NLogFile).Exists ? new FileInfo(NLogFile).Length : 0;
+            long start = NLogLength();
             using (StandIn standIn = new StandIn("empty-installation.json", logAddress: $"http://127.0.0.1:{StandIn.FreePort()}/"))
                 Assert.Equal(0, standIn.Run());
 
-            Assert.Contains("ERROR MigrationRunner.LogAnnouncer", NLogFrom(start));
-            Assert.Contains("HttpRequestException", NLogFrom(start));
+            string nlog = NLogFrom(start);
+            Assert.Contains("ERROR MigrationRunner.LogAnnouncer", nlog);
+            Assert.Contains("HttpRequestException", nlog);
         }
     }
 }
