@@ -122,6 +122,10 @@ namespace MigrationRunner.Migrations
 								zCmd.Parameters.AddWithValue("@Tipo", Tipo);
 								zCmd.Parameters.AddWithValue("@USR", USR);
 
+								// A null value is not sent at all, so nulls go as database nulls.
+								foreach (SqlParameter parameter in zCmd.Parameters)
+									parameter.Value = parameter.Value ?? DBNull.Value;
+
 								zCmd.ExecuteNonQuery();
 							}
 

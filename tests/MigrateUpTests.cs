@@ -53,6 +53,8 @@ namespace MigrationRunner.Tests
                 string[] transaction = log.Skip(first).Take(5).ToArray();
                 Assert.StartsWith("Escola\ttblUtilizadorArtigoApoio_Insert @deleted=0, @Descricao='Prolongamento'", transaction[0]);
                 Assert.Contains("@refFamilia=NULL, @refProduto=21, @refUtilizador=7", transaction[0]);
+                // Null fields go as database nulls, not left to the procedure's defaults.
+                Assert.Contains("@Fim=NULL, @FimActive=1, @Inicio=NULL, @PC=NULL", transaction[0]);
                 Assert.Equal("Escola\tdelete tblUtilizadorArtigoApoio where UtilizadorArtigoApoioID = @UtilizadorArtigoApoioID @UtilizadorArtigoApoioID=41", transaction[1]);
                 Assert.Contains("@refProduto=22", transaction[2]);
                 Assert.Equal(transaction[1], transaction[3]);

@@ -374,7 +374,8 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// The procedure name, or for sp_executesql its statement, then the parameters' values.
+        /// The procedure name, or for sp_executesql its statement, then the parameters' values;
+        /// a parameter sent with the default-value flag shows as DEFAULT.
         /// </summary>
         private static string ReadRpc(BinaryReader r)
         {
@@ -386,8 +387,10 @@ namespace SqlServerStandIn
             while (r.BaseStream.Position < r.BaseStream.Length)
             {
                 string parameter = new string(r.ReadChars(r.ReadByte()));
-                r.ReadByte();
-                parameters.Add((parameter == "" ? "" : parameter + "=") + ReadValue(r));
+                // fDefaultValue: the server takes the procedure's default, not the value sent.
+                bool byDefault = (r.ReadByte() & 0x02) != 0;
+                string value = ReadValue(r);
+                parameters.Add((parameter == "" ? "" : parameter + "=") + (byDefault ? "DEFAULT" : value));
             }
 
             if (name == "sp_executesql" && parameters.Count > 0)
