@@ -64,10 +64,11 @@ namespace MigrationRunner.Migrations
             this.Delete.FromTable("tblAcessoRegraElevadorProfiles").AllRows();
 
             // The rename runs before the alter and foreign key below, which all use the new name.
+            // The rename is only queued, so the alter also runs while the old name still stands.
             if (this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists())
                 this.Rename.Column("refAcessoPontoElevador").OnTable("tblAcessoRegraElevadorProfiles").To("refAcessoPontoElevadorPiso");
 
-            if (this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevadorPiso").Exists())
+            if (this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists() || this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevadorPiso").Exists())
                 this.Alter.Table("tblAcessoRegraElevadorProfiles").AlterColumn("refAcessoPontoElevadorPiso").AsInt64().Nullable();
 
             // The constraint name in this check must match the name FluentMigrator generates for
@@ -82,8 +83,8 @@ namespace MigrationRunner.Migrations
                 this.Delete.ForeignKey("FK_tblAcessoRegraElevadorProfiles_tblAcessoPontoElevador").OnTable("tblAcessoRegraElevadorProfiles");
 
             // refAcessoRegraElevadorProfiles is repointed from tblAcessoRegraElevadorProfiles to
-            // tblAcessoRegraProfiles.
-            if (this.Schema.Table("tblAcessoRegraProfilesTranslation").Constraint("FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraElevadorProfiles_ID").Exists())
+            // tblAcessoRegraProfiles, also when the table and its old key were only queued above.
+            if (!this.Schema.Table("tblAcessoRegraProfilesTranslation").Exists() || this.Schema.Table("tblAcessoRegraProfilesTranslation").Constraint("FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraElevadorProfiles_ID").Exists())
                 this.Delete.ForeignKey("FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraElevadorProfiles_ID").OnTable("tblAcessoRegraProfilesTranslation");
 
             if (!this.Schema.Table("tblAcessoRegraProfilesTranslation").Constraint("FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraProfiles_AcessoRegraProfilesID").Exists())

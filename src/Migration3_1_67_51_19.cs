@@ -9,30 +9,28 @@ namespace MigrationRunner.Migrations
     {
         public override void Up()
         {
-            // The foreign key must be dropped before its column, otherwise the column delete
-            // fails.
+            // The foreign key is dropped before its column is renamed, then recreated under the
+            // new name.
             if(Schema.Table("tblApoioFamiliaFaturacao").Constraint("FK_tblApoioFamiliaFaturacao_refAnoLectico_tblAnoLectivo_ID").Exists()){
                 Delete.ForeignKey("FK_tblApoioFamiliaFaturacao_refAnoLectico_tblAnoLectivo_ID").OnTable("tblApoioFamiliaFaturacao");
             }
             if (Schema.Table("tblApoioFamiliaFaturacao").Column("refAnoLectico").Exists())
             {
-                // Dropping and recreating, not renaming, discards any stored school-year values in
-                // this column.
-                Delete.Column("refAnoLectico").FromTable("tblApoioFamiliaFaturacao");
-                // The new column is not marked nullable, so adding it to a table that already
-                // holds rows may fail.
-                Create.Column("refAnoLectivo").OnTable("tblApoioFamiliaFaturacao").AsInt64().ForeignKey("tblAnoLectivo", "ID");
+                // Renaming keeps the stored school-year values; the key is then recreated on the
+                // new name.
+                Rename.Column("refAnoLectico").OnTable("tblApoioFamiliaFaturacao").To("refAnoLectivo");
+                Create.ForeignKey().FromTable("tblApoioFamiliaFaturacao").ForeignColumn("refAnoLectivo").ToTable("tblAnoLectivo").PrimaryColumn("ID");
             }
 
-            // Same drop-key-then-column sequence as above, applied to tblCandidatura.
+            // Same drop-key-then-rename sequence as above, applied to tblCandidatura.
             if (Schema.Table("tblCandidatura").Constraint("FK_tblCandidatura_refAnoLectico_tblAnoLectivo_ID").Exists())
             {
                 Delete.ForeignKey("FK_tblCandidatura_refAnoLectico_tblAnoLectivo_ID").OnTable("tblCandidatura");
             }
             if (Schema.Table("tblCandidatura").Column("refAnoLectico").Exists())
             {
-                Delete.Column("refAnoLectico").FromTable("tblCandidatura");
-                Create.Column("refAnoLectivo").OnTable("tblCandidatura").AsInt64().ForeignKey("tblAnoLectivo", "ID");
+                Rename.Column("refAnoLectico").OnTable("tblCandidatura").To("refAnoLectivo");
+                Create.ForeignKey().FromTable("tblCandidatura").ForeignColumn("refAnoLectivo").ToTable("tblAnoLectivo").PrimaryColumn("ID");
             }
 
             // Widens or relaxes FicheiroNormas only when it exists, to 200 characters and

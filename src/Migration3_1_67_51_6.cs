@@ -9,22 +9,21 @@ namespace MigrationRunner.Migrations
 	{
 		public override void Up()
 		{
-			// The foreign key must be dropped before its column, since the database refuses to
-			// drop a column that a constraint still references.
+			// The foreign key is dropped before its column is renamed, then recreated under the
+			// new name.
 			if (Schema.Table("tblApoioFamilaPresenca").Constraint("FK_tblApoioFamilaPresenca_refAnoLectico_tblAnoLectivo_ID").Exists())
 			{
 				Delete.ForeignKey("FK_tblApoioFamilaPresenca_refAnoLectico_tblAnoLectivo_ID").OnTable("tblApoioFamilaPresenca");
 			}
 
 			// Runs only where the misspelled column still exists, so databases already repaired
-			// are left alone; existing values in it are discarded, not copied.
+			// are left alone; the rename keeps its values.
 			if (Schema.Table("tblApoioFamilaPresenca").Column("refAnoLectico").Exists())
 			{
-				Delete.Column("refAnoLectico").FromTable("tblApoioFamilaPresenca");
+				Rename.Column("refAnoLectico").OnTable("tblApoioFamilaPresenca").To("refAnoLectivo");
 
-				// Created without Nullable, unlike the other references added here.
-				Create.Column("refAnoLectivo").OnTable("tblApoioFamilaPresenca")
-					.AsInt64().ForeignKey("tblAnoLectivo", "ID");
+				Create.ForeignKey().FromTable("tblApoioFamilaPresenca")
+					.ForeignColumn("refAnoLectivo").ToTable("tblAnoLectivo").PrimaryColumn("ID");
 			}
 
 			// Same version pair as the migrations before it, so each step in a release records the

@@ -12,9 +12,10 @@ namespace MigrationRunner.Migrations
         {
             if (Schema.Table("tblCandidaturaFicha").Exists())
             {
-                // Adds a foreign key to tblUtilizador.UtilizadorID. No column-existence check is
+                // Adds a nullable foreign key to tblUtilizador.UtilizadorID, so existing rows stay
+                // valid. No column-existence check is
                 // made, so this step is not repeatable once the column exists.
-                Alter.Table("tblCandidaturaFicha").AddColumn("refUtilizador").AsInt64().ForeignKey("tblUtilizador", "UtilizadorID");
+                Alter.Table("tblCandidaturaFicha").AddColumn("refUtilizador").AsInt64().Nullable().ForeignKey("tblUtilizador", "UtilizadorID");
             }
             UpVersion("1.67", "51");
         }

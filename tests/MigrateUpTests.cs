@@ -63,6 +63,41 @@ namespace MigrationRunner.Tests
         }
 
         [Fact]
+        public void OldColumnsAreRenamedAndRekeyedOnTheFirstRun()
+        {
+            string rules = @"[
+                { ""match"": ""TABLE_NAME = 'tblAcessoRegraElevadorProfiles' AND COLUMN_NAME = 'refAcessoPontoElevador'"", ""columns"": [""x""], ""rows"": [[1]] },
+                { ""match"": ""COLUMN_NAME = 'refAnoLectico'"", ""columns"": [""x""], ""rows"": [[1]] },
+                { ""match"": ""TABLE_NAME = 'tblCandidaturaFicha'"", ""columns"": [""x""], ""rows"": [[1]] }
+            ]";
+            using (StandIn standIn = new StandIn(rulesJson: rules))
+            {
+                Assert.Equal(0, standIn.Run());
+                string[] log = standIn.Log;
+
+                // The translation table is created with its old key, which is then dropped for the
+                // new one, and the renamed column is altered though the rename was only queued.
+                foreach (string migration in new[] { "Migration3_1_65_10", "Migration3_1_65_12" })
+                {
+                    int end = Array.FindIndex(log, l => l.Contains($"N'{migration}')"));
+                    string[] step = log.Take(end).Skip(Array.FindLastIndex(log, end - 1, l => l.Contains("INSERT INTO [dbo].[VersionInfo]"))).ToArray();
+                    const string oldKey = "[FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraElevadorProfiles_ID]";
+                    int added = Array.FindIndex(step, l => l.Contains("ADD CONSTRAINT " + oldKey));
+                    Assert.True(added >= 0 && added < Array.IndexOf(step, "Escola\tALTER TABLE [dbo].[tblAcessoRegraProfilesTranslation] DROP CONSTRAINT " + oldKey), migration);
+                    int renamed = Array.IndexOf(step, "Escola\tsp_rename N'[dbo].[tblAcessoRegraElevadorProfiles].[refAcessoPontoElevador]', N'refAcessoPontoElevadorPiso'");
+                    Assert.True(renamed >= 0 && renamed < Array.IndexOf(step, "Escola\tALTER TABLE [dbo].[tblAcessoRegraElevadorProfiles] ALTER COLUMN [refAcessoPontoElevadorPiso] BIGINT"), migration);
+                }
+
+                // The misspelled school-year columns keep their values, and the new reference on a
+                // table that may hold rows is nullable.
+                foreach (string table in new[] { "tblApoioFamilaPresenca", "tblApoioFamiliaFaturacao", "tblCandidatura" })
+                    Assert.Contains($"Escola\tsp_rename N'[dbo].[{table}].[refAnoLectico]', N'refAnoLectivo'", log);
+                Assert.DoesNotContain(log, l => l.Contains("ADD [refAnoLectivo]") || l.Contains("name = 'refAnoLectico'"));
+                Assert.Contains("Escola\tALTER TABLE [dbo].[tblCandidaturaFicha] ADD [refUtilizador] BIGINT", log);
+            }
+        }
+
+        [Fact]
         public void NothingIsMigratedWhenVersionInfoHoldsEveryVersion()
         {
             string versions = string.Join(", ", Migrations().Select(m => $"[{m.Version}, null, \"{m.Name}\"]"));
