@@ -35,32 +35,31 @@ namespace MigrationRunner.Migrations
                 RemoveAutoIDNumerario();
 
             // moedas
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "0.01", ValorNumerico = 0.01, Tipo=0, FechoCaixaNumerarioTipo=0 });
-            // ID = 0 is supplied with every row; the rows only insert if the database ignores it
-            // or accepts it.
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "0.02", ValorNumerico = 0.02, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "0.05", ValorNumerico = 0.05, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "0.10", ValorNumerico = 0.10, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "0.20", ValorNumerico = 0.20, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "0.50", ValorNumerico = 0.50, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "0.01", ValorNumerico = 0.01, Tipo=0, FechoCaixaNumerarioTipo=0 });
+            // ID is left to the identity column.
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "0.02", ValorNumerico = 0.02, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "0.05", ValorNumerico = 0.05, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "0.10", ValorNumerico = 0.10, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "0.20", ValorNumerico = 0.20, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "0.50", ValorNumerico = 0.50, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
             // Tipo 0 marks coins, 1 notes and 2 other forms of tender. Valor is the text shown,
             // ValorNumerico the amount.
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "1", ValorNumerico = 1, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "2", ValorNumerico = 2, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "1", ValorNumerico = 1, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "2", ValorNumerico = 2, Tipo = 0, FechoCaixaNumerarioTipo = 0 });
 
             // notas
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "5", ValorNumerico = 5, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "10", ValorNumerico = 10, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "20", ValorNumerico = 20, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "50", ValorNumerico = 50, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "100", ValorNumerico = 100, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "200", ValorNumerico = 200, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "500", ValorNumerico = 500, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "5", ValorNumerico = 5, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "10", ValorNumerico = 10, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "20", ValorNumerico = 20, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "50", ValorNumerico = 50, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "100", ValorNumerico = 100, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "200", ValorNumerico = 200, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "500", ValorNumerico = 500, Tipo = 1, FechoCaixaNumerarioTipo = 0 });
 
             // outras formas
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "MB", ValorNumerico = 0, Tipo = 2, FechoCaixaNumerarioTipo = 1 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "Cheques", ValorNumerico = 0, Tipo = 2, FechoCaixaNumerarioTipo = 2 });
-            Insert.IntoTable("tblNumerario").Row(new { ID = 0, Valor = "Senhas", ValorNumerico = 0, Tipo = 2, FechoCaixaNumerarioTipo = 3 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "MB", ValorNumerico = 0, Tipo = 2, FechoCaixaNumerarioTipo = 1 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "Cheques", ValorNumerico = 0, Tipo = 2, FechoCaixaNumerarioTipo = 2 });
+            Insert.IntoTable("tblNumerario").Row(new { Valor = "Senhas", ValorNumerico = 0, Tipo = 2, FechoCaixaNumerarioTipo = 3 });
 
             // Records 1.67.43 again, like the other migrations in this set.
             UpVersion("1.67", "43");			

@@ -37,7 +37,7 @@ namespace MigrationRunner.Migrations
 			Insert.IntoTable("tblManual").Row(new
 			{
 				ordem = 0,
-				deleted = true,
+				deleted = false,
 				NomeDocumento = "Importações / Exportações",
 				NomeFicheiro = "SIGWEB000.005-MN-InovarSIGE_ImportaçõesExportações.pdf",
 				palavrasChave = "Importações, Exportações, Inovar, Importar horários, Importar ficheiro, Importar fotografias",
@@ -49,7 +49,7 @@ namespace MigrationRunner.Migrations
 			}).Row(new
 			{
 				ordem = 0,
-				deleted = true,
+				deleted = false,
 				NomeDocumento = "Configurações principais",
 				NomeFicheiro = "SIGWEB000.006-MN-InovarSIGE_Gestor_PT.pdf",
 				palavrasChave = "Postos, Drivers, Utilizadores, Operadores, Perfis, Perfil, Cartões, Cartão, Bloquear, Atribuir, RF, Substituir, Impressão, Biométrico ,Disciplina, Produtos, Regras, Horários",
@@ -61,7 +61,7 @@ namespace MigrationRunner.Migrations
 			}).Row(new
 			{
 				ordem = 0,
-				deleted = true,
+				deleted = false,
 				NomeDocumento = "Pedido de cartões",
 				NomeFicheiro = "SIGWEB000.007-MN-InovarSIGE_PedidoDeCartões.pdf",
 				palavrasChave = "Pedido de cartão, criar cartão, Atribuir RF, Validade cartão",
@@ -73,7 +73,7 @@ namespace MigrationRunner.Migrations
 			}).Row(new
 			{
 				ordem = 0,
-				deleted = true,
+				deleted = false,
 				NomeDocumento = "Utilização Porteiro",
 				NomeFicheiro = "SIGWEB000.008-MN-InovarSIGE_Porteiro_PT.pdf",
 				palavrasChave = "Porteiro, Registo de visitantes, Entrada manual, Substituir cartão, Aviso sonoro",
@@ -85,7 +85,7 @@ namespace MigrationRunner.Migrations
 			}).Row(new
 			{
 				ordem = 0,
-				deleted = true,
+				deleted = false,
 				NomeDocumento = "Menus com seleção na marcação",
 				NomeFicheiro = "SIGWEB000.012-MN-InovarSIGE_MenusSeleçãoNaMarcação_Configuração_Utilização.pdf",
 				palavrasChave = "Configuração de menus, Agenda, Menu, Take-Away",
@@ -97,7 +97,7 @@ namespace MigrationRunner.Migrations
 			}).Row(new
 			{
 				ordem = 0,
-				deleted = true,
+				deleted = false,
 				NomeDocumento = "Relatórios da receita SIGA",
 				NomeFicheiro = "InovarSIGE_RelatóriosDeReceitaSIGA.pdf",
 				palavrasChave = "Receita, SIGA, Relatórios receita",
@@ -109,7 +109,7 @@ namespace MigrationRunner.Migrations
 			}).Row(new
 			{
 				ordem = 0,
-				deleted = true,
+				deleted = false,
 				NomeDocumento = "Configurações de séries",
 				NomeFicheiro = "UNISIG905.011.MN-SériesDocumentos2023.pdf",
 				palavrasChave = "Séries",
@@ -122,7 +122,7 @@ namespace MigrationRunner.Migrations
 			.Row(new
 			{
 				ordem = 0,
-				deleted = true,
+				deleted = false,
 				NomeDocumento = "Utilização Refeitório",
 				NomeFicheiro = "SIGWEB000.010-MN-InovarSIGE_Refeitório_PT.pdf",
 				palavrasChave = "Refeitório, Consumo, Estatísticas, Refeições, Consumir refeições, Entrada manual, Alterar password",
@@ -134,7 +134,7 @@ namespace MigrationRunner.Migrations
 			}).Row(new
 			{
 				ordem = 0,
-				deleted = true,
+				deleted = false,
 				NomeDocumento = "Loja - Configuração/Utilização",
 				NomeFicheiro = "SIGWEB000.004-MN-InovarSIGE_Loja.pdf",
 				palavrasChave = "Loja, Compras, Encomendas, Online, Portal, Configuração loja, Utilização loja",

@@ -14,7 +14,7 @@ namespace MigrationRunner.Migrations
 			Insert.IntoTable("tblManual").Row(new
 			{
 				ordem = 0,
-				deleted = true,
+				deleted = false,
 				NomeDocumento = "Chamada acompanhada",
 				NomeFicheiro = "SIGWEB000.013-MN-InovarSIGE_ChamadaAcompanhada.pdf",
 				palavrasChave = "Acompanhados, Acompanhantes, Chamada acompanhada, Saída acompanhada",

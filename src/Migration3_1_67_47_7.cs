@@ -16,7 +16,7 @@ namespace MigrationRunner.Migrations
 			Insert.IntoTable("tblManual").Row(new
 			{
 				ordem = 0,
-				deleted = true,
+				deleted = false,
 				NomeDocumento = "Utilização POS",
 				NomeFicheiro = "SIGWEB000.009-MN-InovarSIGE_POS_PT.pdf",
 				palavrasChave = "POS, Venda de produtos, Venda a dinheiro, Venda direta, Anulação, Refeições, Abrir caixa, Fechar caixa,  Consulta movimentos",

@@ -33,6 +33,13 @@ namespace MigrationRunner.Tests
                 Assert.Contains("Escola\tINSERT INTO tblStoredProcedureScripts(deleted,Script,Corrido,DateInsercao) values(0,'From 1.62.3 to 1.62.4.sql',cast(0 as bit),getdate())", log);
                 Assert.Contains(log, l => l.Contains("DECLARE @ID_0 bigint") && l.Contains("where Name = 'Gestor financeiro'")
                     && l.Contains("SecurityKey = 'RelatorioMovimentoProdutosPosto'"));
+                // The cash values leave ID to the identity column, and the manual catalogue is not
+                // inserted as deleted.
+                Assert.Contains("Escola\tINSERT INTO [dbo].[tblNumerario] ([Valor], [ValorNumerico], [Tipo], [FechoCaixaNumerarioTipo]) VALUES (N'0.01', 0.01, 0, 0)", log);
+                Assert.DoesNotContain(log, l => l.StartsWith("Escola\tINSERT INTO [dbo].[tblNumerario] ([ID]"));
+                string manuals = string.Join("\n", log.Where(l => l.Contains("INSERT INTO [dbo].[tblManual] ([ordem], [deleted],")));
+                Assert.Equal(11, Regex.Matches(manuals, @"VALUES \(0, 0, N'").Count);
+                Assert.DoesNotContain("VALUES (0, 1, N'", manuals);
 
                 var inserted = log.Select(l => Regex.Match(l, @"INSERT INTO \[dbo\]\.\[VersionInfo\] .* VALUES \((\d+), GETUTCDATE\(\), N'(\w+)'\)"))
                     .Where(m => m.Success).Select(m => (long.Parse(m.Groups[1].Value), m.Groups[2].Value));
