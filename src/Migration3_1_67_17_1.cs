@@ -12,7 +12,7 @@ namespace MigrationRunner.Migrations
             // NumeroTentativasIP without failing.
             if (!Schema.Table("tblRecaptchaConfig").Column("NumeroTentativasIP").Exists())
             {
-                Create.Column("NumeroTentativasIP ").OnTable("tblRecaptchaConfig").AsInt32().Nullable();
+                Create.Column("NumeroTentativasIP").OnTable("tblRecaptchaConfig").AsInt32().Nullable();
                 // Existing config rows get a starting limit of 10. The column stays nullable, so
                 // rows inserted later without a value hold NULL.
                 Update.Table("tblRecaptchaConfig").Set(new { NumeroTentativasIP = 10 }).AllRows();

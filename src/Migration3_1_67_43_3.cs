@@ -61,7 +61,8 @@ namespace MigrationRunner.Migrations
 		/// </summary>
 		private void AlteraStoredProceduresMulti()
 		{
-			// TABLOCKX serialises inserts so two callers cannot read the same IDENT_CURRENT. The
+			// TABLOCKX serialises inserts so two callers cannot read the same last identity value;
+			// an identity never used yet counts as 0, as IDENT_CURRENT gives the seed twice. The
 			// Numero lookup matches this server's machine name case-insensitively; with no match
 			// @soma is NULL and so is the ID.
 			Execute.Sql(@"
@@ -73,7 +74,7 @@ namespace MigrationRunner.Migrations
 				declare @soma bigint;
 				set @soma = (SELECT Numero FROM tblEstablecimento where upper(tblEstablecimento.ServerName) = upper(cast(serverproperty('machinename') as nvarchar(100))))
 				INSERT INTO tblUtilizadorHistoricoProcesso WITH(TABLOCKX) (Data,deleted,ID,PC,Processo,refUtilizador,UPD,USR)
-				OUTPUT inserted.ID INTO @x VALUES (@Data,@deleted,@soma + IDENT_CURRENT('tblUtilizadorHistoricoProcesso') * 100,@PC,@Processo,@refUtilizador, GetDate() ,@USR)
+				OUTPUT inserted.ID INTO @x VALUES (@Data,@deleted,@soma + ISNULL((SELECT CAST(last_value AS bigint) FROM sys.identity_columns WHERE object_id = OBJECT_ID('tblUtilizadorHistoricoProcesso')), 0) * 100,@PC,@Processo,@refUtilizador, GetDate() ,@USR)
 				select top 1 ID from @x
 				END
 			");			

@@ -33,7 +33,7 @@ namespace MigrationRunner.Migrations
 						COMMIT
 						BEGIN TRANSACTION
 						GO
-						IF OBJECT_ID('FK_tblDocumentoCarregamentoMB_refDocumentoMultibanco_tblDocumentoMultibanco_ID', 'C') IS NOT NULL 
+						IF OBJECT_ID('FK_tblDocumentoCarregamentoMB_refDocumentoMultibanco_tblDocumentoMultibanco_ID', 'F') IS NOT NULL 
 							ALTER TABLE dbo.tblDocumentoCarregamentoMB
 								DROP CONSTRAINT FK_tblDocumentoCarregamentoMB_refDocumentoMultibanco_tblDocumentoMultibanco_ID
 						GO
@@ -96,10 +96,12 @@ namespace MigrationRunner.Migrations
 						COMMIT
 				");
 
-				// The new ID is the establishment Numero plus IDENT_CURRENT times 100, for example
-				// Numero 3 with identity 57 gives 5703, so IDs from different establishments do
-				// not collide while Numero stays below 100. If no establishment matches the server
-				// name, @soma is null and the ID is null, which the NOT NULL column rejects.
+				// The new ID is the establishment Numero plus the last identity value times 100, for
+				// example Numero 3 with identity 57 gives 5703, so IDs from different establishments
+				// do not collide while Numero stays below 100. An identity never used yet counts as
+				// 0, since IDENT_CURRENT would give the seed both before and after the first insert.
+				// If no establishment matches the server name, @soma is null and the ID is null,
+				// which the NOT NULL column rejects.
 				Execute.Sql(@"
 						ALTER PROCEDURE [dbo].[tblDocumentoCarregamentoMB_Insert] @deleted int,@OperationID nvarchar(50),@PC bigint,@refDocumento bigint,@refDocumentoMultibanco bigint,@USR bigint
 						AS
@@ -108,7 +110,7 @@ namespace MigrationRunner.Migrations
 						declare @x Table  (ID bigint);
 						declare @soma bigint;
 						set @soma = (SELECT Numero FROM tblEstablecimento where upper(tblEstablecimento.ServerName) = upper(cast(serverproperty('machinename') as nvarchar(100))))INSERT INTO tblDocumentoCarregamentoMB  WITH(TABLOCKX) ( deleted,ID,OperationID,PC,refDocumento,refDocumentoMultibanco,UPD,USR)
-						 OUTPUT inserted.ID INTO @x VALUES ( @deleted,@soma + IDENT_CURRENT('tblDocumentoCarregamentoMB') * 100,@OperationID,@PC,@refDocumento,@refDocumentoMultibanco, GetDate() ,@USR) 
+						 OUTPUT inserted.ID INTO @x VALUES ( @deleted,@soma + ISNULL((SELECT CAST(last_value AS bigint) FROM sys.identity_columns WHERE object_id = OBJECT_ID('tblDocumentoCarregamentoMB')), 0) * 100,@OperationID,@PC,@refDocumento,@refDocumentoMultibanco, GetDate() ,@USR) 
 						 select top 1 ID from @x
 						END
 				");
