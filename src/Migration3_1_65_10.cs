@@ -27,7 +27,8 @@ namespace MigrationRunner.Migrations
 
             // The existence checks throughout make this step rerunnable on a partly upgraded
             // database.
-            if (!this.Schema.Table("tblAcessoRegraProfilesTranslation").Exists())
+            bool translationMissing = !this.Schema.Table("tblAcessoRegraProfilesTranslation").Exists();
+            if (translationMissing)
             {
                 this.Create.Table("tblAcessoRegraProfilesTranslation")
                         .WithStandartColuns(false)
@@ -65,10 +66,11 @@ namespace MigrationRunner.Migrations
 
             // The rename runs before the alter and foreign key below, which all use the new name.
             // The rename is only queued, so the alter also runs while the old name still stands.
-            if (this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists())
+            bool oldColumnName = this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists();
+            if (oldColumnName)
                 this.Rename.Column("refAcessoPontoElevador").OnTable("tblAcessoRegraElevadorProfiles").To("refAcessoPontoElevadorPiso");
 
-            if (this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists() || this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevadorPiso").Exists())
+            if (oldColumnName || this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevadorPiso").Exists())
                 this.Alter.Table("tblAcessoRegraElevadorProfiles").AlterColumn("refAcessoPontoElevadorPiso").AsInt64().Nullable();
 
             // The constraint name in this check must match the name FluentMigrator generates for
@@ -84,7 +86,7 @@ namespace MigrationRunner.Migrations
 
             // refAcessoRegraElevadorProfiles is repointed from tblAcessoRegraElevadorProfiles to
             // tblAcessoRegraProfiles, also when the table and its old key were only queued above.
-            if (!this.Schema.Table("tblAcessoRegraProfilesTranslation").Exists() || this.Schema.Table("tblAcessoRegraProfilesTranslation").Constraint("FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraElevadorProfiles_ID").Exists())
+            if (translationMissing || this.Schema.Table("tblAcessoRegraProfilesTranslation").Constraint("FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraElevadorProfiles_ID").Exists())
                 this.Delete.ForeignKey("FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraElevadorProfiles_ID").OnTable("tblAcessoRegraProfilesTranslation");
 
             if (!this.Schema.Table("tblAcessoRegraProfilesTranslation").Constraint("FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraProfiles_AcessoRegraProfilesID").Exists())

@@ -35,7 +35,8 @@ namespace MigrationRunner.Migrations
 
 
             #region tblAcessoRegraProfilesTranslation
-            if (!Schema.Table("tblAcessoRegraProfilesTranslation").Exists())
+            bool translationMissing = !Schema.Table("tblAcessoRegraProfilesTranslation").Exists();
+            if (translationMissing)
             {
                 Create.Table("tblAcessoRegraProfilesTranslation")
                     .WithStandartColuns()
@@ -79,10 +80,11 @@ namespace MigrationRunner.Migrations
 
             // The rename keeps the column data type, so the following alter makes it a nullable
             // Int64 to match the floor table key; the rename is only queued, so either name counts.
-            if (Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists())
+            bool oldColumnName = Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists();
+            if (oldColumnName)
                 Rename.Column("refAcessoPontoElevador").OnTable("tblAcessoRegraElevadorProfiles").To("refAcessoPontoElevadorPiso");
 
-            if (Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists() || Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevadorPiso").Exists())
+            if (oldColumnName || Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevadorPiso").Exists())
                 Alter.Table("tblAcessoRegraElevadorProfiles")
                     .AlterColumn("refAcessoPontoElevadorPiso").AsInt64().Nullable();
 
@@ -103,7 +105,7 @@ namespace MigrationRunner.Migrations
             // The old key is dropped before refAcessoRegraElevadorProfiles is repointed at
             // tblAcessoRegraProfiles, because one column cannot satisfy both targets; a table only
             // queued above gets that old key too.
-            if (!Schema.Table("tblAcessoRegraProfilesTranslation").Exists() || Schema.Table("tblAcessoRegraProfilesTranslation").Constraint("FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraElevadorProfiles_ID").Exists())
+            if (translationMissing || Schema.Table("tblAcessoRegraProfilesTranslation").Constraint("FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraElevadorProfiles_ID").Exists())
                 Delete.ForeignKey("FK_tblAcessoRegraProfilesTranslation_refAcessoRegraElevadorProfiles_tblAcessoRegraElevadorProfiles_ID")
                     .OnTable("tblAcessoRegraProfilesTranslation");
 
