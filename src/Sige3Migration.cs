@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
 
 using DBManager;
@@ -27,8 +26,6 @@ namespace MigrationRunner.Migrations
         /// </summary>
         public override void Up()
         {
-            var path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-
             if (!string.IsNullOrEmpty(ScriptToRun))
                 DBMetadata.InsertStoredProcesureScript(ScriptToRun, this.ConnectionString);
         }

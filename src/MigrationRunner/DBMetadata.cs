@@ -330,7 +330,7 @@ namespace MigrationRunner
                 if (!string.IsNullOrEmpty(scriptName))
                 {
                     string script = $@"INSERT INTO tblStoredProcedureScripts(deleted,Script,Corrido,DateInsercao) values(0,'{EscapeSql(scriptName)}',cast(0 as bit),getdate())";
-                    int rows = dh.ExecuteNonQuery(script);
+                    dh.ExecuteNonQuery(script);
                 }
             }
         }
