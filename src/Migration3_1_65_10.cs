@@ -66,11 +66,11 @@ namespace MigrationRunner.Migrations
 
             // The rename runs before the alter and foreign key below, which all use the new name.
             // The rename is only queued, so the alter also runs while the old name still stands.
-            bool oldColumnName = this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists();
-            if (oldColumnName)
+            bool oldColumnExists = this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists();
+            if (oldColumnExists)
                 this.Rename.Column("refAcessoPontoElevador").OnTable("tblAcessoRegraElevadorProfiles").To("refAcessoPontoElevadorPiso");
 
-            if (oldColumnName || this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevadorPiso").Exists())
+            if (oldColumnExists || this.Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevadorPiso").Exists())
                 this.Alter.Table("tblAcessoRegraElevadorProfiles").AlterColumn("refAcessoPontoElevadorPiso").AsInt64().Nullable();
 
             // The constraint name in this check must match the name FluentMigrator generates for

@@ -80,11 +80,11 @@ namespace MigrationRunner.Migrations
 
             // The rename keeps the column data type, so the following alter makes it a nullable
             // Int64 to match the floor table key; the rename is only queued, so either name counts.
-            bool oldColumnName = Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists();
-            if (oldColumnName)
+            bool oldColumnExists = Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevador").Exists();
+            if (oldColumnExists)
                 Rename.Column("refAcessoPontoElevador").OnTable("tblAcessoRegraElevadorProfiles").To("refAcessoPontoElevadorPiso");
 
-            if (oldColumnName || Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevadorPiso").Exists())
+            if (oldColumnExists || Schema.Table("tblAcessoRegraElevadorProfiles").Column("refAcessoPontoElevadorPiso").Exists())
                 Alter.Table("tblAcessoRegraElevadorProfiles")
                     .AlterColumn("refAcessoPontoElevadorPiso").AsInt64().Nullable();
 
