@@ -5,8 +5,7 @@ using FluentMigrator.Expressions;
 namespace MigrationRunner.Migrations
 {
     /// <summary>
-    /// The file is named 62_9 but the class and version are 1.62.10 with number 9; the code uses
-    /// the class values.
+    /// Runs as migration 9 and records version 1.62.10.
     /// </summary>
     [Migration(9)]
     public class Migration3_1_62_10 : Sige3Migration
